@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Unity calls Start once before the first Update and Update once per frame; both bodies are empty.
+/// </summary>
+public class AINode : MonoBehaviour {
+	
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public interface IPXManager {
+
+	void Init();
+
+	void UnInit();
+	
+}
