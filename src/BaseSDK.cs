@@ -1,5 +1,4 @@
 using SLua;
-using SimpleJSON;
 using System;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using SimpleJSON;
 using SLua;
 using System;
 using UnityEngine;

@@ -64,6 +64,7 @@ public class PXPanelBase : PXView, IPXControl, IPXPanel
         // The layer comes from GetLayout at the moment of binding. The panel registers itself as
         // its own panel and control.
         UnityCommonMethod.InsertGamejectToParrent(gameObj, UIManager.Root, this.Layout, PXSingleInstance<UIManager>.Instance._uiMap);
+        PXSingleInstance<UIManager>.Instance._uiMap[this.Name] = this;
         this.Source = gameObj;
         this._panel = this;
         this.AddToPanel(this);

@@ -39,7 +39,10 @@ public class SdkRobotManager : PXSinletonMonoBehaviour<SdkRobotManager>
 	{
 		if(sdk == null)
 		{
-			sdk = new AndroidSDK(Global.Instance.ROBOT_TYPE_CURRENT, Global.Instance.APP_TYPE_CURRENT, Global.Instance.Robot_Version);
+			if(Application.platform == RuntimePlatform.IPhonePlayer)
+				sdk = new IOSSDK(Global.Instance.ROBOT_TYPE_CURRENT, Global.Instance.APP_TYPE_CURRENT, Global.Instance.Robot_Version);
+			else
+				sdk = new AndroidSDK(Global.Instance.ROBOT_TYPE_CURRENT, Global.Instance.APP_TYPE_CURRENT, Global.Instance.Robot_Version);
 			if(sdk != null)
 				sdk.Init();
 		}
@@ -190,6 +193,7 @@ public class SdkRobotManager : PXSinletonMonoBehaviour<SdkRobotManager>
 			if(returnStr.IndexOf("OnUdpFail") != 0)
 			{
 				byte[] tempbuffer = Convert.FromBase64String(returnStr);	
+				Array.Copy(tempbuffer, readbuffer1, Math.Min(tempbuffer.Length, readbuffer1.Length));
 				string s = StringHelper.ReadByteList(tempbuffer);
 			    NetMessage recvMessage = new NetMessage();
 			    recvMessage.ReadAll(tempbuffer);

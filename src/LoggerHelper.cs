@@ -1,0 +1,13 @@
+public static class LoggerHelper
+{
+    /// <summary>
+    /// always logs the warning even while DBGL.showLog is off.
+    /// </summary>
+    public static void Warning(object msg, bool always)
+    {
+        if (always)
+            DBGL.WarA(msg);
+        else
+            DBGL.War(msg);
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// 场景管理
+/// </summary>
+public class SceneManager : PXSingleInstance<SceneManager>
+{
+}
