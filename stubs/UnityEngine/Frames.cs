@@ -40,7 +40,7 @@ namespace UnityEngine
                 List<MonoBehaviour> live = Live();
                 foreach (MonoBehaviour b in live)
                 {
-                    if (!b.started && b.enabled && b.gameObject.activeInHierarchy)
+                    if (!b.started && b.gameObject.activeInHierarchy)
                     {
                         b.started = true;
                         IEnumerator routine = Call(b, "Start") as IEnumerator;
@@ -52,7 +52,7 @@ namespace UnityEngine
                 }
                 foreach (MonoBehaviour b in live)
                 {
-                    if (b.started && b.enabled && b.gameObject.activeInHierarchy)
+                    if (b.started && b.gameObject.activeInHierarchy)
                     {
                         Call(b, "Update");
                     }

@@ -11,11 +11,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         bool _active = true;
 
-        public GameObject()
-            : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;

@@ -30,7 +30,7 @@ namespace UnityEngine.UI
     {
         public Sprite sprite;
         public float fillAmount = 1;
-        public Color color = Color.white;
+        public Color color = new Color(1, 1, 1, 1);
 
         public RectTransform rectTransform
         {

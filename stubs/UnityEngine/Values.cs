@@ -81,11 +81,6 @@ namespace UnityEngine
         {
             get { return new Color(0, 0, 0, 1); }
         }
-
-        public static Color white
-        {
-            get { return new Color(1, 1, 1, 1); }
-        }
     }
 
     public struct Rect
