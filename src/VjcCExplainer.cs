@@ -191,6 +191,11 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
                     break;
 
                 case 0x19://从函数中跳出
+                    // With an empty stack the run ends here.
+                    if (subFunNodeJava == null)
+                    {
+                        yield break;
+                    }
                     // Rewinding tempIndex lets the next call reuse this call's save area.
                     tempIndex = subFunNodeJava.valStart;
 
@@ -208,7 +213,6 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
                     }
 
 
-                    // With an empty stack the run ends here.
                     if (!delFunNodeJava(param1))         //回到上次调用的函数处
                     {
                         yield break;

@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
 using SLua;
 using UnityEngine;
 using Xunit;
@@ -26,6 +29,229 @@ public class LuaBindingTests : TestEnv
             Assert.Contains("read-only", e.Message);
             Global.Instance.RobotSeries = "C";
             Global.Instance.APP_ID = 1;
+        }
+    }
+
+    [Fact]
+    public void GlobalConfigConstantsAreReadAndWrittenFromLua()
+    {
+        using (LuaState lua = NewLua())
+        {
+            foreach (FieldInfo f in typeof(GlobalConfig).GetFields(BindingFlags.Public | BindingFlags.Static))
+            {
+                int value = (int)f.GetValue(null);
+                Assert.Equal((double)value, lua.doString("return GlobalConfig." + f.Name));
+                lua.doString("GlobalConfig." + f.Name + " = " + (value + 100));
+                object written = f.GetValue(null);
+                f.SetValue(null, value);
+                Assert.Equal(value + 100, written);
+            }
+            Exception e = Assert.ThrowsAny<Exception>(() => lua.doString("GlobalConfig.UDP_CONTROL_PORT = 'x'"));
+            Assert.Contains("number expected, got string", e.Message);
+        }
+    }
+
+    [Fact]
+    public void ResourcePathFunctionsAndStaticFieldsWorkFromLua()
+    {
+        string luaPath = PXResourcePath.LUA_PATH;
+        string version = PXResourcePath.Version;
+        bool debug = PXResourcePath.IsDebug;
+        using (LuaState lua = NewLua())
+        {
+            try
+            {
+                object ret = lua.doString(@"
+                    PXResourcePath.LUA_PATH = '{Path}Scripts'
+                    PXResourcePath.Version = '2.0'
+                    PXResourcePath.IsDebug = not PXResourcePath.IsDebug
+                    local p = PXResourcePath
+                    return table.concat({ p.InterpretPath('{LUA_PATH}/{Version}'), p.AssignVarValue('a{X}b', 'X', '1'),
+                        p.LUA_PATH, p.Version, tostring(p.IsDebug), p.SourceServer, p.Path }, '|')");
+                string path = Application.persistentDataPath + "/";
+                Assert.Equal(string.Join("|", path + "Scripts/2.0/", "a1b", "{Path}Scripts", "2.0", (!debug).ToString().ToLower(),
+                    Global.Instance.ResourceUrl, path), ret);
+                Assert.Equal(new object[] { "{Path}Scripts", "2.0", !debug }, new object[] { PXResourcePath.LUA_PATH, PXResourcePath.Version, PXResourcePath.IsDebug });
+                Assert.Contains("read-only", Assert.ThrowsAny<Exception>(() => lua.doString("PXResourcePath.SourceServer = 'x'")).Message);
+                Assert.Contains("read-only", Assert.ThrowsAny<Exception>(() => lua.doString("PXResourcePath.Path = 'x'")).Message);
+                Assert.Contains("boolean expected", Assert.ThrowsAny<Exception>(() => lua.doString("PXResourcePath.IsDebug = 1")).Message);
+            }
+            finally
+            {
+                PXResourcePath.LUA_PATH = luaPath;
+                PXResourcePath.Version = version;
+                PXResourcePath.IsDebug = debug;
+            }
+        }
+    }
+
+    [Fact]
+    public void NetMessageIsMadeFilledAndReadFromLua()
+    {
+        using (LuaState lua = NewLua())
+        {
+            object ret = lua.doString(@"
+                local m = NetMessage()
+                m:ReadAll({ 0, 0, 0, 0, 0, 7, 9, 0, 0, 0, 0, 5, 1, 2, 0, 0, 1, 0, 99 })
+                local r = { m.cmd1, m.cmd2, m:ReadByte(), m:ReadShort(), m:ReadInt32() }
+                m:Reset()
+                r[#r + 1] = m:ReadByte()
+                m.cmd1, m.cmd2, m.bs = 3, 4, { 200 }
+                m:Reset()
+                r[#r + 1] = m.cmd1 .. ':' .. m.cmd2 .. ':' .. m:ReadByte()
+                msg = m
+                return table.concat(r, ',')");
+            Assert.Equal("7,9,5,258,256,5,3:4:200", ret);
+            Assert.Equal(new byte[] { 200 }, lua.doString("return msg.bs"));
+            Assert.Contains("number expected", Assert.ThrowsAny<Exception>(() => lua.doString("msg.cmd1 = 'x'")).Message);
+            Assert.Contains("byte array expected", Assert.ThrowsAny<Exception>(() => lua.doString("msg:ReadAll('x')")).Message);
+            Assert.Contains("outside the bounds", Assert.ThrowsAny<Exception>(() => lua.doString("msg:ReadByte()")).Message);
+        }
+    }
+
+    [Fact]
+    public void PanelBaseIsMadeBoundShownMaskedAndRemovedFromLua()
+    {
+        GameObject go = new GameObject("named");
+        using (LuaState lua = NewLua())
+        {
+            LuaFunction bind = (LuaFunction)lua.doString(@"return function(go)
+                p = PXPanelBase('named')
+                p:Bind(go)
+                p:Ready()
+                p:Show()
+                return table.concat({ PXPanelBase().PanelName, p.PanelName, p.Layout, tostring(p.Remove) }, ',')
+            end");
+            Assert.Equal("PXPanelBase,named,0,true", bind.call(go));
+            PXPanelBase panel = Assert.IsType<PXPanelBase>(UIManager.Instance._uiMap["named"]);
+            Assert.Same(go, panel.Source);
+            Assert.Same(UIManager.Root.transform, go.transform.parent);
+            lua.doString("p:Hide()");
+            Assert.False(go.activeSelf);
+            lua.doString("p:Show() mask = p:OpenMask()");
+            Assert.True(go.activeSelf);
+            Assert.Same(go.transform.GetChild(0).gameObject, Assert.IsType<PXButton>(panel.GetControl("mask")).Source);
+            lua.doString("p:RemoveControl(mask)");
+            Assert.Null(panel.GetControl("mask"));
+            lua.doString("p:RemoveFromWindow()");
+            Assert.False(UIManager.Instance._uiMap.ContainsKey("named"));
+            Frames.Update();
+            Assert.True(go == null);
+            Assert.Contains("New object failed.", Assert.ThrowsAny<Exception>(() => lua.doString("PXPanelBase('a', 'b')")).Message);
+            Assert.Contains("GameObject expected", Assert.ThrowsAny<Exception>(() => lua.doString("PXPanelBase():Bind('x')")).Message);
+        }
+    }
+
+    [Fact]
+    public void SingletonsAreReachedAndInitialisedFromLua()
+    {
+        WorldEventManager.Instance.RegisterEvent("J16-UnInit", body => { });
+        using (LuaState lua = NewLua())
+        {
+            try
+            {
+                LuaTable t = (LuaTable)lua.doString(@"
+                    local t = {}
+                    for _, name in ipairs({ 'LanguageManager', 'SceneManager', 'TimerManager', 'WorldEventManager', 'Global' }) do
+                        t[name] = _G[name].Instance
+                        t[name]:Init()
+                        t[name]:UnInit()
+                    end
+                    for _, name in ipairs({ 'HttpManager', 'SdkRobotManager', 'SoundManager', 'UdpManager' }) do
+                        t[name] = _G[name].Instance
+                    end
+                    return t");
+                Assert.Same(LanguageManager.Instance, t["LanguageManager"]);
+                Assert.Same(SceneManager.Instance, t["SceneManager"]);
+                Assert.Same(TimerManager.Instance, t["TimerManager"]);
+                Assert.Same(WorldEventManager.Instance, t["WorldEventManager"]);
+                Assert.Same(Global.Instance, t["Global"]);
+                Assert.Same(HttpManager.Instance, t["HttpManager"]);
+                Assert.Same(SdkRobotManager.Instance, t["SdkRobotManager"]);
+                Assert.Same(SoundManager.Instance, t["SoundManager"]);
+                Assert.Same(UdpManager.Instance, t["UdpManager"]);
+                Assert.False(WorldEventManager.Instance.HasRegister("J16-UnInit"));
+            }
+            finally
+            {
+                WorldEventManager.Instance.UnRegisterEvent("J16-UnInit");
+            }
+        }
+    }
+
+    [Fact]
+    public void SoundManagerPlaysAndStopsSoundsFromLua()
+    {
+        string folder = PXResourcePath.InterpretPath(Global.Instance.LuaCodePath) + "MainGame/Sound/";
+        Directory.CreateDirectory(folder);
+        File.Copy(RepoPath("stubs/res/MainGame/Sound/click.wav"), folder + "beep.wav");
+        AudioSource source = SoundManager.Instance.GetComponent<AudioSource>();
+        using (LuaState lua = NewLua())
+        {
+            lua.doString("s = SoundManager.Instance s:PlaySound('beep')");
+            Assert.True(source.isPlaying);
+            Assert.Equal("beep", source.clip.name);
+            Assert.False(source.loop);
+            lua.doString("s:StopSound('beep', 0)");
+            Assert.False(source.isPlaying);
+            lua.doString("s:PlaySound('beep', 0, true)");
+            Assert.True(source.isPlaying && source.loop);
+            lua.doString("s:StopAllSound()");
+            Assert.False(source.isPlaying);
+            lua.doString("s:PlaySound('beep', 0)");
+            Assert.True(source.isPlaying && !source.loop);
+            Assert.Contains("No matched override", Assert.ThrowsAny<Exception>(() => lua.doString("s:PlaySound()")).Message);
+            Assert.Contains("boolean expected", Assert.ThrowsAny<Exception>(() => lua.doString("s:PlaySound('beep', 0, 'x')")).Message);
+        }
+    }
+
+    [Fact]
+    public void WorldEventsAreRegisteredDispatchedAndUnregisteredFromLua()
+    {
+        WorldEventManager events = WorldEventManager.Instance;
+        PXEvent ev = new PXEvent();
+        using (LuaState lua = NewLua())
+        {
+            try
+            {
+                LuaFunction dispatch = (LuaFunction)lua.doString(@"
+                    got = {}
+                    handler = function(body) got[#got + 1] = body or false end
+                    WorldEventManager.Instance:RegisterEvent('J16', handler)
+                    return function(...) WorldEventManager.Instance:Dispatch('J16', ...) end");
+                dispatch.call();
+                dispatch.call("text");
+                dispatch.call(ev);
+                events.Dispatch("J16", "from C#");
+                Assert.Equal("false,text,true,from C#", lua.doString("return table.concat({ tostring(got[1]), got[2], tostring(got[3] ~= nil), got[4] }, ',')"));
+                Assert.Same(ev, lua.doString("return got[3]"));
+                lua.doString("WorldEventManager.Instance:UnRegisterEvent('J16', handler)");
+                Assert.False(events.HasRegister("J16"));
+                Assert.Contains("function expected", Assert.ThrowsAny<Exception>(() => lua.doString("WorldEventManager.Instance:RegisterEvent('J16', 1)")).Message);
+                foreach (PropertyInfo p in typeof(WorldEventManager).GetProperties().Where(p => p.PropertyType == typeof(string)))
+                {
+                    Assert.Equal(p.GetValue(events), lua.doString("return WorldEventManager.Instance." + p.Name));
+                }
+                lua.doString("WorldEventManager.Instance.NETERROR = 'NET'");
+                Assert.Equal("NET", events.NETERROR);
+            }
+            finally
+            {
+                events.UnRegisterEvent("J16");
+                events.NETERROR = "NETERROR";
+            }
+        }
+    }
+
+    [Fact]
+    public void LeanTweenTypeValuesAreReadFromLua()
+    {
+        using (LuaState lua = NewLua())
+        {
+            foreach (LeanTweenType v in Enum.GetValues(typeof(LeanTweenType)))
+            {
+                Assert.Equal((double)(int)v, lua.doString("return LeanTweenType." + v));
+            }
         }
     }
 }

@@ -23,6 +23,8 @@ public abstract class TestEnv : IDisposable
         Application.platform = RuntimePlatform.Android;
         Application.persistentDataPath = Directory.CreateTempSubdirectory("robot-test-").FullName;
         com.example.demotest.RobotManager.calls.Clear();
+        // Handlers a closed Lua state registered are gone with it.
+        WorldEventManager.Instance.ClearAllEvents();
         _onLog = (message, stack, type) => log.Add(type + ": " + message);
         Application.logMessageReceived += _onLog;
     }

@@ -21,6 +21,10 @@ namespace SLua
 
         internal void push(Lua lua)
         {
+            if (state.closed)
+            {
+                throw new ObjectDisposedException("LuaState", "the Lua state of this value is closed");
+            }
             lua.RawGetInteger(LuaRegistry.Index, _ref);
         }
 
