@@ -1,7 +1,7 @@
 public static class LoggerHelper
 {
     /// <summary>
-    /// always logs the warning even while DBGL.showLog is off.
+    /// With always set, the warning is logged even while DBGL.showLog is off.
     /// </summary>
     public static void Warning(object msg, bool always)
     {
