@@ -77,10 +77,11 @@ end
 return slua
 ";
         static readonly Dictionary<IntPtr, LuaState> states = new Dictionary<IntPtr, LuaState>();
-        static readonly List<KeraLua.LuaFunction> alive = new List<KeraLua.LuaFunction>();
         static readonly KeraLua.LuaFunction log = Log;
 
         internal readonly Lua lua;
+        // The C# functions this state calls, kept alive as long as the state.
+        readonly List<KeraLua.LuaFunction> _functions = new List<KeraLua.LuaFunction>();
         internal readonly int sluaRef;
         internal readonly int objectsRef;
         internal readonly Dictionary<object, int> ids = new Dictionary<object, int>(ReferenceEqualityComparer.Instance);
@@ -174,7 +175,7 @@ return slua
         internal void PushFunction(Lua l, LuaCSFunction f)
         {
             KeraLua.LuaFunction fn = new KeraLua.LuaFunction(f);
-            alive.Add(fn);
+            _functions.Add(fn);
             PushHelper(l, "wrap");
             l.PushCFunction(fn);
             Check(l.PCall(1, 1, 0), l);
