@@ -52,6 +52,10 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
         float param1 = 0, param2 = 0, param3 = 0, param4 = 0, param5 = 0;
         bool doexplain = true;
         funPos = start;
+        gloableCount = -1;
+        tempCount = 0;
+        tempIndex = 0;
+        subFunNodeJava = null;
      
         while (true) {
             if(doexplain == false)

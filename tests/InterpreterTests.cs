@@ -180,6 +180,27 @@ public class InterpreterTests : TestEnv
     }
 
     [Fact]
+    public void ASecondProgramStartsFromAFreshCallState()
+    {
+        byte[] first = Ins(0x16, 1, 0, 1, 0, 0);                             // locals from slot 1
+        first[4] = 2;
+        float[] v = Run(Program(first, Ins(0x15, 2, 4, 1, 1, '+')));         // v4 = 2 (local)
+        Frames.Update(10);
+        Assert.Equal(2, v[4]);
+        byte[] second = Ins(0x16, 2, 0, 1, 1, 1);                            // locals from slot 4
+        second[4] = 5;
+        v = Run(Program(
+            Ins(0x00, 1, 0),                                                // 0 start
+            second,                                                         // 1
+            Ins(0x18, 3, 0, 3),                                             // 2 call index 4
+            Ins(0x00, 6, 0),                                                // 3 end
+            Ins(0x15, 5, 3, 1, 2, '*'),                                     // 4 v3 = 2 (global)
+            Ins(0x19, 0, 0)));                                              // 5 return
+        Frames.Update(10);
+        Assert.Equal(2, v[3]);
+    }
+
+    [Fact]
     public void TheWaitInstructionHoldsTheRunForItsTime()
     {
         float[] v = Run(Program(Ins(0x03, 1, 0, 0.5f), Ins(0x15, 2, 0, 1, 1, '+')));
