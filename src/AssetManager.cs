@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using UnityEngine;
 
 /// <summary>
@@ -33,6 +34,10 @@ public class AssetManager : PXSingleInstance<AssetManager>
         if (resType == PXEnumResType.Sound)
         {
             asset = LoadClip(name, File.ReadAllBytes(files[0]));
+            if (asset == null)
+            {
+                return null;
+            }
         }
         else
         {
@@ -49,17 +54,42 @@ public class AssetManager : PXSingleInstance<AssetManager>
     }
 
     /// <summary>
-    /// A 16-bit PCM WAV file: channels at 22, the sample rate at 24, the samples from 44.
+    /// A 16-bit PCM WAV file: after the 12-byte RIFF header come chunks of a 4-byte id, a
+    /// little-endian size and the data, padded to an even length. The channels and sample rate are
+    /// in the "fmt " chunk, the samples in the "data" chunk; a file without both gives no clip.
     /// </summary>
     static AudioClip LoadClip(string name, byte[] wav)
     {
-        int channels = BitConverter.ToInt16(wav, 22);
-        float[] data = new float[(wav.Length - 44) / 2];
+        int channels = 0;
+        int rate = 0;
+        int start = -1;
+        int count = 0;
+        for (int at = 12; at + 8 <= wav.Length; )
+        {
+            string id = Encoding.ASCII.GetString(wav, at, 4);
+            int size = (int)Math.Min(BitConverter.ToUInt32(wav, at + 4), (uint)(wav.Length - at - 8));
+            if (id == "fmt " && size >= 8)
+            {
+                channels = BitConverter.ToInt16(wav, at + 10);
+                rate = BitConverter.ToInt32(wav, at + 12);
+            }
+            else if (id == "data")
+            {
+                start = at + 8;
+                count = size / 2;
+            }
+            at += 8 + size + (size & 1);
+        }
+        if (channels <= 0 || start < 0)
+        {
+            return null;
+        }
+        float[] data = new float[count];
         for (int i = 0; i < data.Length; i++)
         {
-            data[i] = BitConverter.ToInt16(wav, 44 + 2 * i) / 32768f;
+            data[i] = BitConverter.ToInt16(wav, start + 2 * i) / 32768f;
         }
-        AudioClip clip = AudioClip.Create(name, data.Length / channels, channels, BitConverter.ToInt32(wav, 24), false);
+        AudioClip clip = AudioClip.Create(name, data.Length / channels, channels, rate, false);
         clip.SetData(data, 0);
         return clip;
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -60,13 +61,39 @@ public class ServicesTests : TestEnv
         }
     }
 
+    /// <summary>
+    /// A mono 16-bit PCM WAV file of silence, with the given chunks between "fmt " and "data".
+    /// </summary>
+    static byte[] Wav(int samples, int rate, string between = "")
+    {
+        MemoryStream file = new MemoryStream();
+        BinaryWriter w = new BinaryWriter(file);
+        w.Write(Encoding.ASCII.GetBytes("RIFF\0\0\0\0WAVEfmt \x10\0\0\0\x01\0\x01\0"));
+        w.Write(rate);
+        w.Write(rate * 2);
+        w.Write(Encoding.ASCII.GetBytes("\x02\0\x10\0" + between + "data"));
+        w.Write(samples * 2);
+        w.Write(new byte[samples * 2]);
+        return file.ToArray();
+    }
+
+    [Fact]
+    public void ASoundsSamplesAreFoundPastOtherChunks()
+    {
+        FileHelper.WriteAllBytes(ResourceFolder("Sound") + "tune.wav", Wav(400, 8000, "LIST\x05\0\0\0INFOx\0"));
+        FileHelper.WriteAllBytes(ResourceFolder("Sound") + "short.wav", new byte[10]);
+        AudioSource source = new GameObject("sound").AddComponent<SoundManager>().GetComponent<AudioSource>();
+        SoundManager.Instance.PlaySound("short");
+        Assert.False(source.isPlaying);
+        SoundManager.Instance.PlaySound("tune");
+        Assert.Equal(new[] { 400, 1, 8000 }, new[] { source.clip.samples, source.clip.channels, source.clip.frequency });
+    }
+
     [Fact]
     public void SoundsPlayOnTheNextFreeSourceAndStop()
     {
-        // 100 mono 16-bit samples at 1000 Hz: a clip of 0.1 s.
-        byte[] wav = new byte[44 + 200];
-        BitConverter.GetBytes((short)1).CopyTo(wav, 22);
-        BitConverter.GetBytes(1000).CopyTo(wav, 24);
+        // 100 samples at 1000 Hz: a clip of 0.1 s.
+        byte[] wav = Wav(100, 1000);
         FileHelper.WriteAllBytes(ResourceFolder("Sound") + "click.wav", wav);
         FileHelper.WriteAllBytes(ResourceFolder("Sound") + "beep.wav", wav);
         GameObject go = new GameObject("sound");
