@@ -244,6 +244,163 @@ public class LuaBindingTests : TestEnv
     }
 
     [Fact]
+    public void AHandlerOfAClosedLuaStateFailsAsAnError()
+    {
+        LuaState lua = NewLua();
+        lua.doString("WorldEventManager.Instance:RegisterEvent('J16', function() end)");
+        lua.Dispose();
+        Assert.Throws<ObjectDisposedException>(() => WorldEventManager.Instance.Dispatch("J16"));
+    }
+
+    [Fact]
+    public void SdkRobotManagerSendsCommandsAndStartsTheFirmwareCheckFromLua()
+    {
+        using (new StandInServer())
+        using (LuaState lua = NewLua())
+        {
+            lua.doString(@"
+                local r = SdkRobotManager.Instance
+                r:Init()
+                r:SendPackage(1, 164, { 2, 100 })
+                local m = NetMessage()
+                m.bs = { 7 }
+                r:SendPackage(3, 4, m.bs)
+                r.stmVersion = '1.2.10.255'
+                checking = r:StartCheckStm32Version()");
+            Assert.Equal(new[] { "Send(1, 1, 164, 02 64)", "Send(1, 3, 4, 07)" }, AndroidCalls.Where(c => c.StartsWith("Send(")));
+            RunUntil(() => SdkRobotManager.Instance.ApkName != "", 5);
+            Assert.Equal("C/1.2.11.0.bin", lua.doString("return checking and SdkRobotManager.Instance.ApkName"));
+        }
+    }
+
+    [Fact]
+    public void HttpManagerPostsAFormFromLuaAndTheCallbackGetsTheAnswer()
+    {
+        using (new StandInServer())
+        using (LuaState lua = NewLua())
+        {
+            lua.doString("HttpManager.Instance:Request('k', { a = 1 }, function(answer) got = answer end)");
+            RunUntil(() => lua.doString("return got") != null, 5);
+            Assert.Equal("{\"code\": true, \"data\": {\"a\": \"1\"}}", lua.doString("return got"));
+        }
+    }
+
+    [Fact]
+    public void UdpManagerScansFromLua()
+    {
+        using (LuaState lua = NewLua())
+        {
+            Assert.Equal("", lua.doString("local u = UdpManager.Instance u:Send() return u:Scan(3)"));
+            Assert.Equal(new[] { "Send()", "Scan(3)" }, AndroidCalls);
+        }
+    }
+
+    [Fact]
+    public void LanguageManagerLoadsTheFilesAndReadsATextInThePhonesLanguageFromLua()
+    {
+        // LanguageManager keeps what earlier loads gave it, so this run's Id is its own.
+        string id = "J16" + Guid.NewGuid().ToString("N");
+        foreach (string lang in new[] { "cn", "en", "tw" })
+        {
+            FileHelper.WriteAllText(PXResourcePath.InterpretPath(Global.Instance.LuaCodePath) + "MainGame/Language/" + lang + ".txt",
+                "[{\"Id\": \"" + id + "\", \"Value\": \"" + lang + " text\"}]");
+        }
+        string saved = com.example.demotest.RobotManager.localLanguage;
+        com.example.demotest.RobotManager.localLanguage = "zh-TW";
+        try
+        {
+            using (LuaState lua = NewLua())
+            {
+                Assert.Equal("tw:tw text", lua.doString(@"
+                    SdkRobotManager.Instance:Init()
+                    local m = LanguageManager.Instance
+                    m:InitLanuageInfo({ 'tw' })
+                    return m.CurLanguage .. ':' .. m:GetLanguageMsgById('" + id + "')"));
+            }
+        }
+        finally
+        {
+            com.example.demotest.RobotManager.localLanguage = saved;
+        }
+    }
+
+    [Fact]
+    public void PXLuaPanelIsMadeBoundAndLockedFromLua()
+    {
+        GameObject go = new GameObject("dialog");
+        new GameObject("title").transform.SetParent(go.transform);
+        using (LuaState lua = NewLua())
+        {
+            LuaFunction make = (LuaFunction)lua.doString(@"return function(go)
+                locked = 0
+                t = { title = PXView(), onLock = function() locked = locked + 1 end }
+                p = PXLuaPanel(t, 'dialog')
+                p:Bind(go)
+                p:Lock()
+                return p.LuaTable == t and p.Remove and t.title.CurPanel == p
+            end");
+            Assert.Equal(true, make.call(go));
+            Assert.Same(UIManager.Instance._uiMap["dialog"], lua.doString("return p"));
+            Assert.Equal(1.0, lua.doString("return locked"));
+        }
+    }
+
+    [Fact]
+    public void PXViewIsMadePlacedAndGivenControlsFromLua()
+    {
+        GameObject go = new GameObject("view");
+        using (LuaState lua = NewLua())
+        {
+            LuaFunction place = (LuaFunction)lua.doString(@"return function(go)
+                local v = PXView('view')
+                v.Source = go
+                v:Position(3, 4)
+                v:Rotation(90)
+                v:SetVisible(false)
+                local c = PXView('c')
+                v:AddControl(c)
+                return v:GetControl('c') == c and v.Name
+            end");
+            Assert.Equal("view", place.call(go));
+            Assert.Equal(new Vector3(3, 4, 0), go.transform.localPosition);
+            Assert.Equal(90, go.transform.localEulerAngles.z);
+            Assert.False(go.activeSelf);
+        }
+    }
+
+    [Fact]
+    public void PXLuaItemCellIsMadeAndGivenATemplateFromLua()
+    {
+        using (LuaState lua = NewLua())
+        {
+            Assert.Equal("row:row:cell", lua.doString(@"
+                local t = { onTemplate = function(self, data) self.got = data end }
+                local c = PXLuaItemCell(t, 'cell')
+                c.Template = 'row'
+                return t.got .. ':' .. c.Template .. ':' .. c.Name"));
+        }
+    }
+
+    [Fact]
+    public void UnityCommonMethodHelpersAreCalledFromLua()
+    {
+        GameObject parent = new GameObject("parent");
+        GameObject child = new GameObject("child");
+        using (LuaState lua = NewLua())
+        {
+            LuaFunction call = (LuaFunction)lua.doString(@"return function(child, parent, tree)
+                local u = UnityCommonMethod
+                u.AddGamejectToParrent(child, parent, false)
+                u.SetGOWholeLayer(parent, 5)
+                return u.GetLastFolderName('a\\b/c') .. tostring(u.FindTransFromTree(tree, 'child') ~= nil)
+            end");
+            Assert.Equal("ctrue", call.call(child, parent, parent.transform));
+            Assert.Same(parent.transform, child.transform.parent);
+            Assert.Equal(5, child.layer);
+        }
+    }
+
+    [Fact]
     public void LeanTweenTypeValuesAreReadFromLua()
     {
         using (LuaState lua = NewLua())

@@ -259,6 +259,76 @@ namespace SLua
             v = lua.IsNoneOrNil(p) ? null : lua.ToString(p, false);
         }
 
+        public static void checkType(IntPtr l, int p, out float v)
+        {
+            v = (float)checkNumber(Lua.FromIntPtr(l), p);
+        }
+
+        /// <summary>
+        /// A char is its code, a number.
+        /// </summary>
+        public static void checkType(IntPtr l, int p, out char v)
+        {
+            v = (char)(int)checkNumber(Lua.FromIntPtr(l), p);
+        }
+
+        /// <summary>
+        /// The values of a Lua table from index 1 on; nil is null.
+        /// </summary>
+        public static void checkType(IntPtr l, int p, out List<object> v)
+        {
+            Lua lua = Lua.FromIntPtr(l);
+            v = null;
+            if (!checkTable(lua, p))
+            {
+                return;
+            }
+            v = new List<object>();
+            for (int i = 1; i <= lua.RawLen(p); i++)
+            {
+                lua.RawGetInteger(p, i);
+                v.Add(toValue(lua, lua.GetTop()));
+                lua.Pop(1);
+            }
+        }
+
+        /// <summary>
+        /// The keys and values of a Lua table as strings; nil is null.
+        /// </summary>
+        public static void checkType(IntPtr l, int p, out Dictionary<string, string> v)
+        {
+            Lua lua = Lua.FromIntPtr(l);
+            v = null;
+            if (!checkTable(lua, p))
+            {
+                return;
+            }
+            v = new Dictionary<string, string>();
+            lua.PushNil();
+            while (lua.Next(p))
+            {
+                lua.PushCopy(-2);
+                v[lua.ToString(-1, false)] = lua.ToString(-2, false);
+                lua.Pop(2);
+            }
+        }
+
+        /// <summary>
+        /// True for a table, false for nil; anything else is an error.
+        /// </summary>
+        static bool checkTable(Lua lua, int p)
+        {
+            if (lua.IsNoneOrNil(p))
+            {
+                return false;
+            }
+            if (lua.Type(p) != LuaType.Table)
+            {
+                throw argError(lua, p, "table");
+            }
+            return true;
+        }
+
         public static void checkType<T>(IntPtr l, int p, out T v)
         {
             Lua lua = Lua.FromIntPtr(l);

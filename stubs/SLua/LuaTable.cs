@@ -21,11 +21,20 @@ namespace SLua
 
         internal void push(Lua lua)
         {
+            open();
+            lua.RawGetInteger(LuaRegistry.Index, _ref);
+        }
+
+        /// <summary>
+        /// The Lua state of this value; a closed one is an error.
+        /// </summary>
+        internal Lua open()
+        {
             if (state.closed)
             {
                 throw new ObjectDisposedException("LuaState", "the Lua state of this value is closed");
             }
-            lua.RawGetInteger(LuaRegistry.Index, _ref);
+            return state.lua;
         }
 
         public void Dispose()
@@ -58,7 +67,7 @@ namespace SLua
         {
             get
             {
-                Lua lua = state.lua;
+                Lua lua = open();
                 int top = lua.GetTop();
                 state.PushHelper(lua, "index");
                 push(lua);
@@ -108,15 +117,21 @@ namespace SLua
         }
 
         /// <summary>
-        /// Calls the function and gives its first result; a Lua error becomes an exception.
+        /// Calls the function and gives its first result; a Lua error becomes an exception. A byte
+        /// array goes as a Lua string, so that the function can read it.
         /// </summary>
         public object call(params object[] args)
         {
-            Lua lua = state.lua;
+            Lua lua = open();
             int top = lua.GetTop();
             push(lua);
             foreach (object a in args)
             {
+                if (a is byte[])
+                {
+                    lua.PushBuffer((byte[])a);
+                    continue;
+                }
                 LuaObject.pushValue(lua.Handle, a);
             }
             LuaState.Check(lua.PCall(args.Length, 1, 0), lua);
