@@ -151,7 +151,8 @@ public class GameRoot : PXSinletonMonoBehaviour<GameRoot>
 
     void OnApplicationPause(bool bPause)
     {
-        PXSingleInstance<WorldEventManager>.Instance.Dispatch(PXSingleInstance<WorldEventManager>.Instance.APPLICATIONONPAUSE);
+        if (bPause)
+            PXSingleInstance<WorldEventManager>.Instance.Dispatch(PXSingleInstance<WorldEventManager>.Instance.APPLICATIONONPAUSE);
     }
 
     void OnGUI()
@@ -217,7 +218,7 @@ public class GameRoot : PXSinletonMonoBehaviour<GameRoot>
                     loadingText.text = www.error;
                     yield break;
                 }
-                msgStr += pxChild["addr"].StringValue + "/n";
+                msgStr += pxChild["addr"].StringValue + "\n";
                 loadCount++;
                 loadingImage.fillAmount = loadCount * 1.0f / totalFiles;
                 loadingText.text = ((loadCount * 1.0f / totalFiles) * 100).ToString() + "%";
@@ -229,6 +230,7 @@ public class GameRoot : PXSinletonMonoBehaviour<GameRoot>
                 {
                     FileHelper.WriteAllBytes(runtimePath + pxChild["addr"].StringValue, www.bytes);
                 }
+                www.Dispose();
             }
             FileHelper.WriteAllText(runtimePath + PXSingleInstance<Global>.Instance.MainGame + "/version.txt", versionText);
         }

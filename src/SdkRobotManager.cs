@@ -232,9 +232,10 @@ public class SdkRobotManager : PXSinletonMonoBehaviour<SdkRobotManager>
 	
 	private IEnumerator CheckStm32Version(bool bRec)
     {
+		IEnumerator waitFor = WaitFor(8f, WorldEventManager.Instance.CLOSELOADING);
 		if(bRec)
 		{
-			this.StartCoroutine(WaitFor(8f, WorldEventManager.Instance.CLOSELOADING));
+			this.StartCoroutine(waitFor);
 		}
 		WWW www = new WWW(string.Format(Global.Instance.Stm32VersionJsonUrl, Global.Instance.RobotSeries, stmVersion));
 		
@@ -244,7 +245,7 @@ public class SdkRobotManager : PXSinletonMonoBehaviour<SdkRobotManager>
         {
 			if(bRec)
 			{
-				this.StopCoroutine("WaitFor");
+				this.StopCoroutine(waitFor);
 				WorldEventManager.Instance.Dispatch(WorldEventManager.Instance.NETERROR);
 			}
 			yield break;
@@ -272,12 +273,12 @@ public class SdkRobotManager : PXSinletonMonoBehaviour<SdkRobotManager>
 			}
 			if(bCheckNew)
 			{
-				this.StopCoroutine("WaitFor");
+				this.StopCoroutine(waitFor);
 				WorldEventManager.Instance.Dispatch(WorldEventManager.Instance.STM32UPGRADE);
 			}
 			else if(bRec)
 			{
-				this.StopCoroutine("WaitFor");
+				this.StopCoroutine(waitFor);
 				WorldEventManager.Instance.Dispatch(WorldEventManager.Instance.STM32UPGRADENEW);
 			}
 		}
@@ -285,7 +286,7 @@ public class SdkRobotManager : PXSinletonMonoBehaviour<SdkRobotManager>
 		{
 			if(bRec)
 			{
-				this.StopCoroutine("WaitFor");
+				this.StopCoroutine(waitFor);
 				WorldEventManager.Instance.Dispatch(WorldEventManager.Instance.NETERROR);
 			}
 		}

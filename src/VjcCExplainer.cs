@@ -70,7 +70,7 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
                 yield break;
             }
 
-            if ((runBuffer[0] != 0x55) & (runBuffer[1] != 0xaa))                                                                     //0x55 0xAA c文件验证
+            if ((runBuffer[0] != 0x55) || (runBuffer[1] != 0xaa))                                                                     //0x55 0xAA c文件验证
             {
                 yield break;
             }
@@ -172,11 +172,11 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
 
                     subFunNodeJava.valStart = tempIndex;                           //保存进入函数前临时变量的进入值
                     // The slots from gloableCount up to tempCount are the ones saved here and
-                    // restored on return.
-                    subFunNodeJava.valLength = tempCount - gloableCount;           //记录了该函数离开函数时的值个数
+                    // restored on return. Before the first branch no slot is local, so none is.
+                    subFunNodeJava.valLength = gloableCount < 0 ? 0 : tempCount - gloableCount;           //记录了该函数离开函数时的值个数
 
                     //这里是复制需要保存变量的值的赋值处理
-                    for (int i = 0; i < 4 * subFunNodeJava.valLength; i++)
+                    for (int i = 0; i < subFunNodeJava.valLength; i++)
                     {
                         // The run ends rather than index past tempValue (4000) or mValue (200).
                         if ((tempIndex + i < 4000) && (gloableCount + i < 200))
@@ -204,7 +204,7 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
                     tempIndex = subFunNodeJava.valStart;
 
                     //这里是复制需要恢复到上次状态的变量值的赋值处理。
-                    for (int i = 0; i < 4 * subFunNodeJava.valLength; i++)
+                    for (int i = 0; i < subFunNodeJava.valLength; i++)
                     {
                         if ((tempIndex + i < 4000) && (gloableCount + i < 200))
                         {

@@ -379,10 +379,10 @@ public static class vjcExplainHelper
             //AI口  
             if (port >= 8 && port <= 11)
             {
-                int multiple = port % 2;
+                int multiple = port * 2;
 
-                return (readbuffer1[8 + port + 6 + multiple] & 0xFF) << 8 |
-                       (readbuffer1[8 + port + 1 - 6 + multiple] & 0xFF);
+                return (readbuffer1[5 + multiple] & 0xFF) << 8 |
+                       (readbuffer1[6 + multiple] & 0xFF);
 
 
             }

@@ -69,9 +69,9 @@ public class InterpreterTests : TestEnv
     /// </summary>
     static byte[] Reply()
     {
-        byte[] r = new byte[21];
+        byte[] r = new byte[29];
         "CGETA".Select(c => (byte)c).ToArray().CopyTo(r, 0);
-        for (int p = 0; p < 8; p++)
+        for (int p = 0; p < 12; p++)
         {
             r[5 + 2 * p] = (byte)p;
             r[6 + 2 * p] = (byte)(0x10 + p);
@@ -201,6 +201,31 @@ public class InterpreterTests : TestEnv
     }
 
     [Fact]
+    public void ACallSavesAndRestoresOnlyTheCountedLocals()
+    {
+        float[] v = Run(Program(
+            Ins(0x18, 1, 0, 1),                                             // 0 call index 2, before any branch
+            Ins(0x15, 3, 1, 1, 1, '+'),                                     // 1 v1 = 2, end
+            Ins(0x19, 0, 0)));                                              // 2 return
+        Frames.Update(10);
+        Assert.Equal(2, v[1]);
+        Assert.False(Threw(log), string.Join("\n", log));
+        byte[] branch = Ins(0x16, 1, 0, 1, 0, 0);                            // locals from slot 150
+        branch[4] = 151;
+        v = Run(Program(
+            branch,                                                         // 0
+            Ins(0x15, 2, 162, 1, 0, '+'),                                   // 1 v162 = 1: 13 locals
+            Ins(0x18, 3, 0, 3),                                             // 2 call index 4
+            Ins(0x00, 7, 0),                                                // 3 end
+            Ins(0x15, 5, 0, 5, 0, '+'),                                     // 4 v0 = 5 (global)
+            Ins(0x15, 6, 162, 9, 0, '+'),                                   // 5 v162 = 9 (local)
+            Ins(0x19, 0, 0)));                                              // 6 return
+        Frames.Update(10);
+        Assert.Equal(5, v[0]);
+        Assert.Equal(1, v[162]);
+    }
+
+    [Fact]
     public void TheWaitInstructionHoldsTheRunForItsTime()
     {
         float[] v = Run(Program(Ins(0x03, 1, 0, 0.5f), Ins(0x15, 2, 0, 1, 1, '+')));
@@ -233,7 +258,7 @@ public class InterpreterTests : TestEnv
     public void ReadTakesEachPortsPairAfterTheHeader()
     {
         byte[] reply = Reply();
-        for (int port = 0; port < 8; port++)
+        for (int port = 0; port < 12; port++)
         {
             Assert.Equal(port * 256 + 0x10 + port, vjcExplainHelper.Read(reply, port));
         }

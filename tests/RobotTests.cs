@@ -204,7 +204,7 @@ public class RobotTests : TestEnv
     public void J9_FirmwareIsCheckedDownloadedAndSent()
     {
         SdkRobotManager robot = Robot();
-        Listen(Hub.STM32UPGRADE, Hub.STM32UPGRADENEW, Hub.NETERROR, Hub.FILESENDSUCCESS, Hub.FILESENDFAIL);
+        Listen(Hub.STM32UPGRADE, Hub.STM32UPGRADENEW, Hub.NETERROR, Hub.FILESENDSUCCESS, Hub.FILESENDFAIL, Hub.CLOSELOADING);
         Assert.False(robot.StartCheckStm32Version());
         Assert.False(robot.StartCheckStm32Version2());
         string temp = Path.Combine(Application.persistentDataPath, "TempBin");
@@ -240,6 +240,7 @@ public class RobotTests : TestEnv
             Assert.True(robot.StartCheckStm32Version());
             Assert.True(robot.StartCheckStm32Version2());
             RunUntil(() => events.Count > 1, 5);
+            Frames.Update(400);                                             // past the 8 s loading timeout
             Assert.Equal(new[] { Hub.STM32UPGRADENEW, Hub.NETERROR }, events);
         }
     }

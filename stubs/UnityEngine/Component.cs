@@ -68,12 +68,15 @@ namespace UnityEngine
             return c;
         }
 
-        /// <summary>
-        /// As in Unity, only coroutines started by method name can be stopped by name; nothing here
-        /// starts one by name, so this stops none.
-        /// </summary>
-        public void StopCoroutine(string methodName)
+        public void StopCoroutine(IEnumerator routine)
         {
+            foreach (Coroutine c in Frames.coroutines)
+            {
+                if (c.owner == this && c.routine == routine)
+                {
+                    c.done = true;
+                }
+            }
         }
 
         public void StopAllCoroutines()
