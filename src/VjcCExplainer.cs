@@ -10,10 +10,10 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
     /// Head of the call stack of FunNode entries. Each call instruction pushes a node and each
     /// return pops one.
     /// </summary>
-    public FunNode subFunNodeJava;
+    public FunNode subFunNode;
 
     /// <summary>
-    /// One past the highest variable slot written by a calculation. Together with gloableCount it
+    /// One past the highest variable slot written by a calculation. Together with globalCount it
     /// sets how many slots a call saves.
     /// </summary>
     public int tempCount = 0;
@@ -25,9 +25,9 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
 
     /// <summary>
     /// Return address taken by the last pop. The return instruction reads it right after
-    /// delFunNodeJava.
+    /// delFunNode.
     /// </summary>
-    protected float delFunNodeJavapos = -1;
+    protected float delFunNodePos = -1;
 
     public float[] mValue = new float[200]; //全局参数数据存储
     public float[] tempValue = new float[4000];
@@ -36,7 +36,7 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
     /// Stays -1 until the first branch instruction, then holds the slot where local variables
     /// begin.
     /// </summary>
-    public int gloableCount = -1;
+    public int globalCount = -1;
 
     /// <summary>
     /// Runs the program as a coroutine. Each instruction is 40 bytes, instruction n starts at byte
@@ -52,10 +52,10 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
         float param1 = 0, param2 = 0, param3 = 0, param4 = 0, param5 = 0;
         bool doexplain = true;
         funPos = start;
-        gloableCount = -1;
+        globalCount = -1;
         tempCount = 0;
         tempIndex = 0;
-        subFunNodeJava = null;
+        subFunNode = null;
      
         while (true) {
             if(doexplain == false)
@@ -139,12 +139,12 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
                 case 0x16://判断
 
 
-                    // Only the first branch sets gloableCount, from bytes 4-5 minus 1. Later
+                    // Only the first branch sets globalCount, from bytes 4-5 minus 1. Later
                     // branches leave it as it is.
-                    if (gloableCount == -1)
+                    if (globalCount == -1)
                     {
-                        gloableCount = vjcExplainHelper.getU16(runBuffer, 4) - 1;   //全局变量的最后位置就是if语句的首位置，记下这个位置作为局部变量离开的位置，为以后调用全局变量作准备。
-                        tempCount = gloableCount;                                   //让localcount等于gloacount以使下次计算局部变量时刚好从gloable+1的位置开始算起
+                        globalCount = vjcExplainHelper.getU16(runBuffer, 4) - 1;   //全局变量的最后位置就是if语句的首位置，记下这个位置作为局部变量离开的位置，为以后调用全局变量作准备。
+                        tempCount = globalCount;                                   //让localcount等于gloacount以使下次计算局部变量时刚好从gloable+1的位置开始算起
                     }
 
                     param1 = vjcExplainHelper.getParam(runBuffer, mValue, 10);//判断条件要么是变量方式的，要么是常量方式的参数.
@@ -165,23 +165,23 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
 
                     // funPos already points to the instruction after the call, so the return
                     // resumes there.
-                    if (!addFunNodeJava(funPos))                                   //保存当前结点到链表中
+                    if (!addFunNode(funPos))                                   //保存当前结点到链表中
                     {
                         yield break;
                     }
 
-                    subFunNodeJava.valStart = tempIndex;                           //保存进入函数前临时变量的进入值
-                    // The slots from gloableCount up to tempCount are the ones saved here and
+                    subFunNode.valStart = tempIndex;                           //保存进入函数前临时变量的进入值
+                    // The slots from globalCount up to tempCount are the ones saved here and
                     // restored on return. Before the first branch no slot is local, so none is.
-                    subFunNodeJava.valLength = gloableCount < 0 ? 0 : tempCount - gloableCount;           //记录了该函数离开函数时的值个数
+                    subFunNode.valLength = globalCount < 0 ? 0 : tempCount - globalCount;           //记录了该函数离开函数时的值个数
 
                     //这里是复制需要保存变量的值的赋值处理
-                    for (int i = 0; i < subFunNodeJava.valLength; i++)
+                    for (int i = 0; i < subFunNode.valLength; i++)
                     {
                         // The run ends rather than index past tempValue (4000) or mValue (200).
-                        if ((tempIndex + i < 4000) && (gloableCount + i < 200))
+                        if ((tempIndex + i < 4000) && (globalCount + i < 200))
                         {
-                            tempValue[tempIndex + i] = mValue[gloableCount + i];   //保存调用函数前临时变量的值
+                            tempValue[tempIndex + i] = mValue[globalCount + i];   //保存调用函数前临时变量的值
                         }
                         else
                         {
@@ -189,26 +189,26 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
                         }
                     }
 
-                    tempIndex = tempIndex + subFunNodeJava.valLength;             //计算下次要保存的临时变量的初始值
+                    tempIndex = tempIndex + subFunNode.valLength;             //计算下次要保存的临时变量的初始值
                     // param1 is the instruction number of the function's first instruction.
                     funPos = ((int)param1 + 1) * 40;                              //跳入该局部函数入口处执行
                     break;
 
                 case 0x19://从函数中跳出
                     // With an empty stack the run ends here.
-                    if (subFunNodeJava == null)
+                    if (subFunNode == null)
                     {
                         yield break;
                     }
                     // Rewinding tempIndex lets the next call reuse this call's save area.
-                    tempIndex = subFunNodeJava.valStart;
+                    tempIndex = subFunNode.valStart;
 
                     //这里是复制需要恢复到上次状态的变量值的赋值处理。
-                    for (int i = 0; i < subFunNodeJava.valLength; i++)
+                    for (int i = 0; i < subFunNode.valLength; i++)
                     {
-                        if ((tempIndex + i < 4000) && (gloableCount + i < 200))
+                        if ((tempIndex + i < 4000) && (globalCount + i < 200))
                         {
-                            mValue[gloableCount + i] = tempValue[tempIndex + i];    //恢复调用函数前临时变量的值
+                            mValue[globalCount + i] = tempValue[tempIndex + i];    //恢复调用函数前临时变量的值
                         }
                         else
                         {
@@ -217,14 +217,13 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
                     }
 
 
-                    if (!delFunNodeJava(param1))         //回到上次调用的函数处
+                    if (!delFunNode(param1))         //回到上次调用的函数处
                     {
                         yield break;
                     }
 
-                    funPos = (int)param1;                 //跳向调用其函数处               
                     // The popped return address is the value used to continue.
-                    funPos = (int)delFunNodeJavapos;      //调用函数处的地址
+                    funPos = (int)delFunNodePos;      //调用函数处的地址
 
                     break;
 
@@ -290,35 +289,27 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
     /// <summary>
     /// Pushes pos as a return address on top of the call stack.
     /// </summary>
-    public bool addFunNodeJava(int pos) {
-        FunNode tempNode = null;
-        tempNode = new FunNode();
-        if (tempNode == null)
-        {
-            return false;
-        }
+    public bool addFunNode(int pos) {
+        FunNode tempNode = new FunNode();
         tempNode.pos = pos;
-        tempNode.next = subFunNodeJava;
-        subFunNodeJava = tempNode;
+        tempNode.next = subFunNode;
+        subFunNode = tempNode;
         return true;
     }
 
     /// <summary>
-    /// Pops the top node into delFunNodeJavapos and returns false on an empty stack. The pos
+    /// Pops the top node into delFunNodePos and returns false on an empty stack. The pos
     /// argument is not passed back to the caller.
     /// </summary>
-    public bool delFunNodeJava(float pos)
+    public bool delFunNode(float pos)
     {
-        if (subFunNodeJava == null)
+        if (subFunNode == null)
         {
             return false;
         }
-        FunNode tempNode = new FunNode();
-        tempNode = subFunNodeJava;
-        subFunNodeJava = tempNode.next;//取到上次的跳向过来的地址
-        pos = tempNode.pos;
-        delFunNodeJavapos = pos;
-        tempNode = null;
+        FunNode tempNode = subFunNode;
+        subFunNode = tempNode.next;//取到上次的跳向过来的地址
+        delFunNodePos = tempNode.pos;
         return true;
     }
 }
