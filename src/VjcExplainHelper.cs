@@ -55,16 +55,15 @@ public static class vjcExplainHelper
     /// <param name="index">解析到的下标</param>
     public static float getParam(byte[] buffer, float[] val, int index)
     {
-        float getVal=3;
-        int tempValue;
+        float getVal;
         // A parameter is a type byte followed by a float. Type 1 means the float is a slot number
         // in val, and an out-of-range slot reads as 0. Any other type is a constant.
         int type = buffer[index];
         float num = BitConverter.ToSingle(buffer, index + 1);
         if(type == 1)
         {
-            tempValue = (int)num;
-            getVal = (tempValue >= 0 && tempValue < val.Length) ? val[tempValue] : 0;
+            int slot = (int)num;
+            getVal = (slot >= 0 && slot < val.Length) ? val[slot] : 0;
         }
         else
         {
@@ -75,16 +74,14 @@ public static class vjcExplainHelper
 
     public static int getMotoParam(byte[] buffer, float[] val, int index)
     {
-        int getVal = 3;
-        int tempValue;
+        int getVal;
         int type = buffer[index];
         // Here the value after the type byte is a 16-bit integer, and slot values are truncated to
         // int.
         int num = BitConverter.ToInt16(buffer, index + 1);
         if (type == 1)
         {
-            tempValue = num;
-            getVal = (tempValue >= 0 && tempValue < val.Length) ? (int)val[tempValue] : 0;
+            getVal = (num >= 0 && num < val.Length) ? (int)val[num] : 0;
         }
         else
         {
@@ -93,38 +90,38 @@ public static class vjcExplainHelper
         return getVal;
     }
 
-    public static void motorChoice(int port,int sudu)
+    public static void motorChoice(int port,int speed)
     {
         // The speed is clamped to -100..100, then shifted to 0..200 to fit one unsigned byte; for
         // example -30 becomes 70.
-        if(sudu > 100)
+        if(speed > 100)
         {
-            sudu = 100;
+            speed = 100;
         }
-        else if(sudu < -100)
+        else if(speed < -100)
         {
-            sudu = -100;
+            speed = -100;
         }
 
-        sudu = sudu + 100;
+        speed = speed + 100;
         byte[] data = new byte[5];
         // Ports 0-3 set mask bits 0x08, 0x04, 0x02 and 0x01. Any other port leaves the mask at 0
         // but still sends the stored speeds.
         if (port == 0)
         {
-            data[0] = 0x08; openloopdc0 = sudu;
+            data[0] = 0x08; openloopdc0 = speed;
         }
         else if (port == 1)
         {
-            data[0] = 0x04; openloopdc1 = sudu;
+            data[0] = 0x04; openloopdc1 = speed;
         }
         else if (port == 2)
         {
-            data[0] = 0x02; openloopdc2 = sudu;
+            data[0] = 0x02; openloopdc2 = speed;
         }
         else if (port == 3)
         {
-            data[0] = 0x01; openloopdc3 = sudu;
+            data[0] = 0x01; openloopdc3 = speed;
         }
         data[1] = (byte)openloopdc0;
         data[2] = (byte)openloopdc1;
@@ -136,8 +133,7 @@ public static class vjcExplainHelper
     public static int getRandom(int a, int b)
     {
         // The int overload of Random.Range excludes its upper bound, so (1,6) gives 1 to 5.
-        int temp = a + UnityEngine.Random.Range(0,b-a);
-        return temp;
+        return a + UnityEngine.Random.Range(0,b-a);
     }
 
     /// <summary>
@@ -208,31 +204,31 @@ public static class vjcExplainHelper
     /// <summary>
     /// 时间控制
     /// </summary>
-    private static void closeloop_time(int time, int sudu, int port, int bigorsmalltype)
+    private static void closeloop_time(int time, int speed, int port, int bigorsmalltype)
     {
         // Same layout as the closed-loop packet, with the mode and amount bytes set to 0.
-        sudu = sudu + 100;
+        speed = speed + 100;
         byte[] data = new byte[11];
         if (port == 0)
         {
             data[0] = 0x02;
-            closeloopdc0 = sudu;
+            closeloopdc0 = speed;
         }
-        else if ((port == 1))
+        else if (port == 1)
         {
             data[0] = 0x03;
-            closeloopdc1 = sudu;
+            closeloopdc1 = speed;
         }
         data[1] = (byte)bigorsmalltype;
         data[2] = 0;
         data[3] = (byte)closeloopdc0;
-        data[4] = (byte)0;
-        data[5] = (byte)0;
+        data[4] = 0;
+        data[5] = 0;
         data[6] = (byte)bigorsmalltype;
         data[7] = 0;
         data[8] = (byte)closeloopdc1;
-        data[9] = (byte)0;
-        data[10] = (byte)0;
+        data[9] = 0;
+        data[10] = 0;
      
        SdkRobotManager.Instance.SendPackage(0xa4, 0x03, data);
 
@@ -276,21 +272,17 @@ public static class vjcExplainHelper
                 break;
 
             case '<':
-                bool judge = (a < b);
-                return judge ? 1 : 0;
+                return a < b ? 1 : 0;
 
             case '=':
-                c = a = b;
+                c = b;
                 break;
 
             case '>':
-                bool judge1 = (a > b);
-                return judge1 ? 1 : 0;
+                return a > b ? 1 : 0;
 
             case 'L':
-                bool judgel1 = (a == 0);
-                bool judgel2 = (b == 0);
-                return !judgel1 && !judgel2 ? 1 : 0;
+                return a != 0 && b != 0 ? 1 : 0;
 
             case '^':
                 return a != b ? 1 : 0;
@@ -309,9 +301,7 @@ public static class vjcExplainHelper
                 break;
 
             case '\u00F8':
-                bool judgey1 = (a == 0);
-                bool judgey2 = (b == 0);
-                return !judgey1 || !judgey2 ? 1 : 0;
+                return a != 0 || b != 0 ? 1 : 0;
 
             default:
                 //执行下一条指令
@@ -324,7 +314,7 @@ public static class vjcExplainHelper
 
     public static byte M_GetByte(char c)
     {
-        return (byte)((int)c & 0x00FF);
+        return (byte)(c & 0x00FF);
     }
 
     /// <summary>
