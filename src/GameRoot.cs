@@ -62,24 +62,22 @@ public class GameRoot : PXSinletonMonoBehaviour<GameRoot>
         }
     }
 
-    private void ProcessRefercence()
+    private void ProcessReference()
     {
         width = Screen.width;
         height = Screen.height;
-        float kk = height * 1.0f / width;
-        float refWidth = (1360 - (kk - 1.333f) / (1.777f - 1.333f) * 160);
+        float ratio = height * 1.0f / width;
+        float refWidth = (1360 - (ratio - 1.333f) / (1.777f - 1.333f) * 160);
 
         for (int i = 0; i < UICanvas.Count; ++i)
         {
-            Vector2 ttt = UICanvas[i].referenceResolution;
             UICanvas[i].referenceResolution = new Vector2(refWidth, 1360);
         }
     }
 
     void ProcessBgImg_for_android()
     {
-        Vector2 newSizeDelta;
-        newSizeDelta = new Vector2();
+        Vector2 newSizeDelta = new Vector2();
         Vector2 backImgSize = new Vector2(img.sprite.texture.width, img.sprite.texture.height);
         Vector2 canvasSize = canvasRT.sizeDelta;
         if (backImgSize.y / backImgSize.x > canvasSize.y / canvasSize.x)
@@ -257,7 +255,7 @@ public class GameRoot : PXSinletonMonoBehaviour<GameRoot>
             {
                 PXDataObject px = new PXDataObject(string.Empty, TypeDefine.TABLE);
                 Dictionary<string, PXDataObject> dic = new Dictionary<string, PXDataObject>();
-                bool updata = false;
+                bool needUpdate = false;
                 foreach (PXDataObject child in oldVer.TableValue)
                 {
                     dic.Add(child["Name"].StringValue, child);
@@ -272,16 +270,16 @@ public class GameRoot : PXSinletonMonoBehaviour<GameRoot>
                         if (Convert.ToInt32(child["ver"].StringValue) > Convert.ToInt32(tChild["ver"].StringValue) || Convert.ToInt32(child["len"].StringValue) != Convert.ToInt32(tChild["len"].StringValue) || child["md5"].StringValue != tChild["md5"].StringValue)
                         {
                             px.TableValue.Add(child);
-                            updata = true;
+                            needUpdate = true;
                         }
                     }
                     else
                     {
-                        updata = true;
+                        needUpdate = true;
                         px.TableValue.Add(child);
                     }
                 }
-                if (updata)
+                if (needUpdate)
                 {
                     return px;
                 }
@@ -298,7 +296,7 @@ public class GameRoot : PXSinletonMonoBehaviour<GameRoot>
         PXSinletonMonoBehaviour<SdkRobotManager>.Instance.LoginUserCentre();
         PXSinletonMonoBehaviour<SdkRobotManager>.Instance.Upgrade();
 
-        ProcessRefercence();
+        ProcessReference();
     }
 
     void Update()
