@@ -8,7 +8,7 @@ public class UICameraAdjustor : MonoBehaviour
     private float width;//分辨率宽
     private float height;//分辨率高
 
-    private float ypotinousa;//勾股定理求出的对角线长
+    private float hypotenuse;//勾股定理求出的对角线长
     private float dpi;//每英寸像素点数
     private float screenScale; // 屏幕缩放比例
 
@@ -29,7 +29,6 @@ public class UICameraAdjustor : MonoBehaviour
 
         for (int i = 0; i < UICanvas.Count; i++)
         {
-            UnityEngine.Vector2 temp = UICanvas[i].referenceResolution;
             UICanvas[i].referenceResolution = new UnityEngine.Vector2(newWidth, 1360);
         }
         #endregion  

@@ -184,7 +184,6 @@ public static class UnityCommonMethod
 
     public static enumeType GetEnumValue<enumeType>(string name)
     {
-        int i = 0;
         foreach (var value in Enum.GetValues(typeof(enumeType)))
         {
             // Exact, case-sensitive match on the member name; no match gives default.
@@ -192,7 +191,6 @@ public static class UnityCommonMethod
             {
                 return (enumeType)value;
             }
-            i++;
         }
         return default(enumeType);
     }
