@@ -86,10 +86,10 @@ public class SdkRobotManager : PXSinletonMonoBehaviour<SdkRobotManager>
 			case "OnKeeyLive":
 				if (str_arr.Length > 1)
 				{
-					byte[] keeyBytes = Convert.FromBase64String(str_arr[1]);
-					if(keeyBytes.Length >= 5)
+					byte[] keepAliveBytes = Convert.FromBase64String(str_arr[1]);
+					if(keepAliveBytes.Length >= 5)
 					{
-						if(keeyBytes[4] == 0)
+						if(keepAliveBytes[4] == 0)
 						{
 							LanguageManager.Instance.RobotLanguage = "cn";
 						}
@@ -101,7 +101,7 @@ public class SdkRobotManager : PXSinletonMonoBehaviour<SdkRobotManager>
 					if(bCheckFirstConnect)
 					{
 						bCheckFirstConnect = false;
-						GetStm32VersionFromSaomaku();
+						GetStm32VersionFromSdk();
 					}
 				}
 				break;
@@ -120,7 +120,7 @@ public class SdkRobotManager : PXSinletonMonoBehaviour<SdkRobotManager>
                     if (str_arr[1] == "success")
                     {
 						bCheckFirstConnect = true;
-						GetStm32VersionFromSaomaku();
+						GetStm32VersionFromSdk();
 						msgStr = "0:" + stmVersion + "\n";
 						WorldEventManager.Instance.Dispatch(WorldEventManager.Instance.ROBOTCONNECT);
 						UpdateRobotInfo();
@@ -131,10 +131,9 @@ public class SdkRobotManager : PXSinletonMonoBehaviour<SdkRobotManager>
         }
     }
 	
-	private void GetStm32VersionFromSaomaku()
+	private void GetStm32VersionFromSdk()
 	{
-		string temp = getStm32RealVersion();
-		stmVersion = temp;
+		stmVersion = getStm32RealVersion();
 		stmShowVersion = getStm32Version();
 	}
 	
@@ -194,7 +193,6 @@ public class SdkRobotManager : PXSinletonMonoBehaviour<SdkRobotManager>
 			{
 				byte[] tempbuffer = Convert.FromBase64String(returnStr);	
 				Array.Copy(tempbuffer, readbuffer1, Math.Min(tempbuffer.Length, readbuffer1.Length));
-				string s = StringHelper.ReadByteList(tempbuffer);
 			    NetMessage recvMessage = new NetMessage();
 			    recvMessage.ReadAll(tempbuffer);
 				
