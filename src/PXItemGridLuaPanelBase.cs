@@ -47,13 +47,12 @@ public class PXItemGridLuaPanelBase<GridType> : PXView where GridType : GridAndL
         bool bInit = gp != null && gp.bInit;
         if (gp != null)
         {
-            GridAndLoop gp1 = gp;
-            centerScale = gp1.centerScale;
-            cellx = gp1.cell_x;
-            celly = gp1.cell_y;
-            num = gp1.ConstraintCount;
-            startPOS = gp1.startPosition;
-            firstPosition = gp1.firstPosition;
+            centerScale = gp.centerScale;
+            cellx = gp.cell_x;
+            celly = gp.cell_y;
+            num = gp.ConstraintCount;
+            startPOS = gp.startPosition;
+            firstPosition = gp.firstPosition;
         }
         // The old component must be gone before AddComponent, because its settings were copied
         // into locals first.
@@ -70,7 +69,7 @@ public class PXItemGridLuaPanelBase<GridType> : PXView where GridType : GridAndL
 
         // Clearing the delegate before adding keeps the handler from being registered twice.
         _gridLoop.onInitializeItem = null;
-        _gridLoop.onInitializeItem += onRefleshItem;
+        _gridLoop.onInitializeItem += onRefreshItem;
         _gridLoop.arrangeType = (GridAndLoopBase.ArrangeType)arra;
         _gridLoop.cell_x = cellx;
         _gridLoop.cell_y = celly;
@@ -94,8 +93,7 @@ public class PXItemGridLuaPanelBase<GridType> : PXView where GridType : GridAndL
     {
         PXLuaItemCell pxCell;
 
-        Transform child = null;
-        child = Source.transform.GetChild(index);
+        Transform child = Source.transform.GetChild(index);
 
         pxCell = new PXLuaItemCell(cellTable, child.name);
         _items.Insert(index, pxCell);
@@ -106,7 +104,7 @@ public class PXItemGridLuaPanelBase<GridType> : PXView where GridType : GridAndL
     /// <summary>
     /// itemCell刷新
     /// </summary>
-    protected virtual void onRefleshItem(GameObject item, int wrapIndex, int realIndex)
+    protected virtual void onRefreshItem(GameObject item, int wrapIndex, int realIndex)
     {
         // Guards the modulo below against division by zero when there is no data.
         if (_itemCount <= 0)

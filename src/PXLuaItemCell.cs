@@ -3,7 +3,7 @@ using SLua;
 [CustomLuaClass]
 public class PXLuaItemCell : PXView
 {
-    object _temlate;
+    object _template;
     LuaTable _luaCell;
     public PXLuaItemCell(LuaTable lCell ,string v):base(v)
     {
@@ -14,17 +14,17 @@ public class PXLuaItemCell : PXView
     {
         get
         {
-            return _temlate;
+            return _template;
         }
         // Each assignment calls the script's onTemplate with the table as self. If the function is
         // missing, only a warning is logged.
         set
         {
-            _temlate = value;
+            _template = value;
             LuaFunction function = _luaCell["onTemplate"] as LuaFunction;
             if (function != null)
             {
-                function.call(_luaCell, _temlate);
+                function.call(_luaCell, _template);
             }
             else
             {

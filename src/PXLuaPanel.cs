@@ -58,8 +58,7 @@ public class PXLuaPanel : PXPanelBase
         var layoutMethod = (LuaFunction)_luaTable["GetLayout"];
         if (layoutMethod != null)
         {
-            var layout = Convert.ToInt32(layoutMethod.call());
-            return layout;
+            return Convert.ToInt32(layoutMethod.call());
         }
         return base.GetLayout();
     }
@@ -129,8 +128,7 @@ public class PXLuaPanel : PXPanelBase
             var removeMethod = (LuaFunction)_luaTable["Remove"];
             if (removeMethod != null)
             {
-                var remove = (bool)removeMethod.call();
-                return remove;
+                return (bool)removeMethod.call();
             }
             return base.Remove;
         }
