@@ -50,7 +50,6 @@ public class AndroidSDK : BaseSDK {
 		
 		// The table is disposed here, so the Lua caller must not use it after this call.
 		table.Dispose();
-		table = null;
 	}
 	public override void SendPackage(byte cmd1, byte cmd2, byte[] bs){
 		AndroidJavaClass robotManager = new AndroidJavaClass(RobotManagerClass);

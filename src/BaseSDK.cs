@@ -60,7 +60,7 @@ public abstract class BaseSDK : ISDK {
 		for (int i = 0; i < length - 1; i++){
 			sum = (byte)(sum + rets[i]);
 		}
-		rets[length - 1] = (byte)(sum & 0XFF);
+		rets[length - 1] = sum;
 		return rets;
 	}
 }

@@ -88,7 +88,6 @@ public class IOSSDK : BaseSDK {
 		}
 		SendPackage(cmd1, cmd2, ret);
 		table.Dispose();
-		table = null;
 	}
 	public override void SendPackage(byte cmd1, byte cmd2, byte[] bs){
 		// Unlike on Android, the frame is built in C# through AddProtocol before the native send.
@@ -103,7 +102,7 @@ public class IOSSDK : BaseSDK {
 	}
 	public override void SendFile(byte cmd1, byte cmd2, string targetfileName, string fileName){
 		// The native side takes the path as UTF-8 bytes plus an explicit length, not as a string.
-		byte[] bs = System.Text.Encoding.UTF8.GetBytes(fileName); 
+		byte[] bs = Encoding.UTF8.GetBytes(fileName); 
 		// The robot type comes from the Global instance, not from this object's robotType.
 		SendFileToServer( PXSingleInstance<Global>.Instance.ROBOT_TYPE_CURRENT, cmd1, cmd2, bs, bs.Length);
 	}
