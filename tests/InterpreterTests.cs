@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J10: VjcCExplainer.DoExplain runs programs of 40-byte instructions; vjcExplainHelper decodes them
+/// VjcCExplainer.DoExplain runs programs of 40-byte instructions; vjcExplainHelper decodes them
 /// and builds the robot's packets.
 /// </summary>
 public class InterpreterTests : TestEnv

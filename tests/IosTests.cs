@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J8: on iPhone the commands go through IOSSDK to the native functions.
+/// On iPhone the commands go through IOSSDK to the native functions.
 /// </summary>
 public class IosTests : TestEnv
 {

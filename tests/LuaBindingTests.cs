@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J16: the bindings, used from Lua scripts.
+/// The bindings, used from Lua scripts.
 /// </summary>
 public class LuaBindingTests : TestEnv
 {
@@ -145,7 +145,7 @@ public class LuaBindingTests : TestEnv
     [Fact]
     public void SingletonsAreReachedAndInitialisedFromLua()
     {
-        WorldEventManager.Instance.RegisterEvent("J16-UnInit", body => { });
+        WorldEventManager.Instance.RegisterEvent("LuaEvent-UnInit", body => { });
         using (LuaState lua = NewLua())
         {
             try
@@ -170,11 +170,11 @@ public class LuaBindingTests : TestEnv
                 Assert.Same(SdkRobotManager.Instance, t["SdkRobotManager"]);
                 Assert.Same(SoundManager.Instance, t["SoundManager"]);
                 Assert.Same(UdpManager.Instance, t["UdpManager"]);
-                Assert.False(WorldEventManager.Instance.HasRegister("J16-UnInit"));
+                Assert.False(WorldEventManager.Instance.HasRegister("LuaEvent-UnInit"));
             }
             finally
             {
-                WorldEventManager.Instance.UnRegisterEvent("J16-UnInit");
+                WorldEventManager.Instance.UnRegisterEvent("LuaEvent-UnInit");
             }
         }
     }
@@ -217,17 +217,17 @@ public class LuaBindingTests : TestEnv
                 LuaFunction dispatch = (LuaFunction)lua.doString(@"
                     got = {}
                     handler = function(body) got[#got + 1] = body or false end
-                    WorldEventManager.Instance:RegisterEvent('J16', handler)
-                    return function(...) WorldEventManager.Instance:Dispatch('J16', ...) end");
+                    WorldEventManager.Instance:RegisterEvent('LuaEvent', handler)
+                    return function(...) WorldEventManager.Instance:Dispatch('LuaEvent', ...) end");
                 dispatch.call();
                 dispatch.call("text");
                 dispatch.call(ev);
-                events.Dispatch("J16", "from C#");
+                events.Dispatch("LuaEvent", "from C#");
                 Assert.Equal("false,text,true,from C#", lua.doString("return table.concat({ tostring(got[1]), got[2], tostring(got[3] ~= nil), got[4] }, ',')"));
                 Assert.Same(ev, lua.doString("return got[3]"));
-                lua.doString("WorldEventManager.Instance:UnRegisterEvent('J16', handler)");
-                Assert.False(events.HasRegister("J16"));
-                Assert.Contains("function expected", Assert.ThrowsAny<Exception>(() => lua.doString("WorldEventManager.Instance:RegisterEvent('J16', 1)")).Message);
+                lua.doString("WorldEventManager.Instance:UnRegisterEvent('LuaEvent', handler)");
+                Assert.False(events.HasRegister("LuaEvent"));
+                Assert.Contains("function expected", Assert.ThrowsAny<Exception>(() => lua.doString("WorldEventManager.Instance:RegisterEvent('LuaEvent', 1)")).Message);
                 foreach (PropertyInfo p in typeof(WorldEventManager).GetProperties().Where(p => p.PropertyType == typeof(string)))
                 {
                     Assert.Equal(p.GetValue(events), lua.doString("return WorldEventManager.Instance." + p.Name));
@@ -237,7 +237,7 @@ public class LuaBindingTests : TestEnv
             }
             finally
             {
-                events.UnRegisterEvent("J16");
+                events.UnRegisterEvent("LuaEvent");
                 events.NETERROR = "NETERROR";
             }
         }
@@ -247,9 +247,9 @@ public class LuaBindingTests : TestEnv
     public void AHandlerOfAClosedLuaStateFailsAsAnError()
     {
         LuaState lua = NewLua();
-        lua.doString("WorldEventManager.Instance:RegisterEvent('J16', function() end)");
+        lua.doString("WorldEventManager.Instance:RegisterEvent('LuaEvent', function() end)");
         lua.Dispose();
-        Assert.Throws<ObjectDisposedException>(() => WorldEventManager.Instance.Dispatch("J16"));
+        Assert.Throws<ObjectDisposedException>(() => WorldEventManager.Instance.Dispatch("LuaEvent"));
     }
 
     [Fact]
@@ -299,7 +299,7 @@ public class LuaBindingTests : TestEnv
     public void LanguageManagerLoadsTheFilesAndReadsATextInThePhonesLanguageFromLua()
     {
         // LanguageManager keeps what earlier loads gave it, so this run's Id is its own.
-        string id = "J16" + Guid.NewGuid().ToString("N");
+        string id = "LuaEvent" + Guid.NewGuid().ToString("N");
         foreach (string lang in new[] { "cn", "en", "tw" })
         {
             FileHelper.WriteAllText(PXResourcePath.InterpretPath(Global.Instance.LuaCodePath) + "MainGame/Language/" + lang + ".txt",

@@ -8,7 +8,7 @@ using Xunit;
 using Java = com.example.demotest.RobotManager;
 
 /// <summary>
-/// J5, J6, J7, J9, J13, J19: the robot link on Android, through SdkRobotManager and the Java stand-in.
+/// The robot link on Android, through SdkRobotManager and the Java stand-in.
 /// </summary>
 public class RobotTests : TestEnv
 {
@@ -93,7 +93,7 @@ public class RobotTests : TestEnv
     }
 
     [Fact]
-    public void J5_ConnectionCallbacksSetVersionsAndLanguage()
+    public void ConnectionCallbacksSetVersionsAndLanguage()
     {
         Java.stm32Version = "1.2.10.255";
         SdkRobotManager robot = Robot();
@@ -121,7 +121,7 @@ public class RobotTests : TestEnv
     }
 
     [Fact]
-    public void J6_UdpFrameIsDispatchedAsNetMessage()
+    public void UdpFrameIsDispatchedAsNetMessage()
     {
         SdkRobotManager robot = Robot();
         Listen(Hub.UDPMSGRECEIVE);
@@ -142,7 +142,7 @@ public class RobotTests : TestEnv
     }
 
     [Fact]
-    public void J7_CommandsReachTheJavaSide()
+    public void CommandsReachTheJavaSide()
     {
         Java.localLanguage = "zh-CN";
         Java.canReturnAnswer = true;
@@ -201,7 +201,7 @@ public class RobotTests : TestEnv
     }
 
     [Fact]
-    public void J9_FirmwareIsCheckedDownloadedAndSent()
+    public void FirmwareIsCheckedDownloadedAndSent()
     {
         SdkRobotManager robot = Robot();
         Listen(Hub.STM32UPGRADE, Hub.STM32UPGRADENEW, Hub.NETERROR, Hub.FILESENDSUCCESS, Hub.FILESENDFAIL, Hub.CLOSELOADING);
@@ -246,7 +246,7 @@ public class RobotTests : TestEnv
     }
 
     [Fact]
-    public void J13_HttpRequestPostsTheFormAndHandsOnTheReply()
+    public void HttpRequestPostsTheFormAndHandsOnTheReply()
     {
         byte[] reply = null;
         using (new StandInServer())
@@ -262,7 +262,7 @@ public class RobotTests : TestEnv
     }
 
     [Fact]
-    public void J19_UdpManagerReachesTheJavaSide()
+    public void UdpManagerReachesTheJavaSide()
     {
         UdpManager udp = UdpManager.Instance;
         Assert.Equal("", udp.Scan(3));

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// J11 language, J12 sound, J17 event hub, J18 helpers.
+/// Language, sound, the event hub and the helpers.
 /// </summary>
 public class ServicesTests : TestEnv
 {

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J1-J4: GameRoot's start as the engine runs it: the resource update, the Lua start, the frame
+/// GameRoot's start as the engine runs it: the resource update, the Lua start, the frame
 /// update and the back key, focus and pause.
 /// </summary>
 public class StartTests : TestEnv

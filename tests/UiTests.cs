@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// J14 panels and J15 item grids and cells, on GameObject trees and Lua tables made here.
+/// Panels, item grids and cells, on GameObject trees and Lua tables made here.
 /// </summary>
 public class UiTests : TestEnv
 {
