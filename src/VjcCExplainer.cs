@@ -143,8 +143,8 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
                     // branches leave it as it is.
                     if (globalCount == -1)
                     {
-                        globalCount = vjcExplainHelper.getU16(runBuffer, 4) - 1;   //全局变量的最后位置就是if语句的首位置，记下这个位置作为局部变量离开的位置，为以后调用全局变量作准备。
-                        tempCount = globalCount;                                   //让localcount等于gloacount以使下次计算局部变量时刚好从gloable+1的位置开始算起
+                        globalCount = vjcExplainHelper.getU16(runBuffer, 4) - 1;    //全局变量的最后位置就是if语句的首位置，记下这个位置作为局部变量离开的位置，为以后调用全局变量作准备。
+                        tempCount = globalCount;                                    //让localcount等于gloacount以使下次计算局部变量时刚好从gloable+1的位置开始算起
                     }
 
                     param1 = vjcExplainHelper.getParam(runBuffer, mValue, 10);//判断条件要么是变量方式的，要么是常量方式的参数.
@@ -165,15 +165,15 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
 
                     // funPos already points to the instruction after the call, so the return
                     // resumes there.
-                    if (!addFunNode(funPos))                                   //保存当前结点到链表中
+                    if (!addFunNode(funPos))                                       //保存当前结点到链表中
                     {
                         yield break;
                     }
 
-                    subFunNode.valStart = tempIndex;                           //保存进入函数前临时变量的进入值
+                    subFunNode.valStart = tempIndex;                               //保存进入函数前临时变量的进入值
                     // The slots from globalCount up to tempCount are the ones saved here and
                     // restored on return. Before the first branch no slot is local, so none is.
-                    subFunNode.valLength = globalCount < 0 ? 0 : tempCount - globalCount;           //记录了该函数离开函数时的值个数
+                    subFunNode.valLength = globalCount < 0 ? 0 : tempCount - globalCount;                 //记录了该函数离开函数时的值个数
 
                     //这里是复制需要保存变量的值的赋值处理
                     for (int i = 0; i < subFunNode.valLength; i++)
@@ -181,7 +181,7 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
                         // The run ends rather than index past tempValue (4000) or mValue (200).
                         if ((tempIndex + i < 4000) && (globalCount + i < 200))
                         {
-                            tempValue[tempIndex + i] = mValue[globalCount + i];   //保存调用函数前临时变量的值
+                            tempValue[tempIndex + i] = mValue[globalCount + i];    //保存调用函数前临时变量的值
                         }
                         else
                         {
@@ -189,7 +189,7 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
                         }
                     }
 
-                    tempIndex = tempIndex + subFunNode.valLength;             //计算下次要保存的临时变量的初始值
+                    tempIndex = tempIndex + subFunNode.valLength;                 //计算下次要保存的临时变量的初始值
                     // param1 is the instruction number of the function's first instruction.
                     funPos = ((int)param1 + 1) * 40;                              //跳入该局部函数入口处执行
                     break;
@@ -208,7 +208,7 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
                     {
                         if ((tempIndex + i < 4000) && (globalCount + i < 200))
                         {
-                            mValue[globalCount + i] = tempValue[tempIndex + i];    //恢复调用函数前临时变量的值
+                            mValue[globalCount + i] = tempValue[tempIndex + i];     //恢复调用函数前临时变量的值
                         }
                         else
                         {
@@ -217,13 +217,13 @@ public class VjcCExplainer : PXSinletonMonoBehaviour<VjcCExplainer> {
                     }
 
 
-                    if (!delFunNode(param1))         //回到上次调用的函数处
+                    if (!delFunNode(param1))             //回到上次调用的函数处
                     {
                         yield break;
                     }
 
                     // The popped return address is the value used to continue.
-                    funPos = (int)delFunNodePos;      //调用函数处的地址
+                    funPos = (int)delFunNodePos;          //调用函数处的地址
 
                     break;
 
