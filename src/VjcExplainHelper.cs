@@ -154,17 +154,17 @@ public static class vjcExplainHelper
         SdkRobotManager.Instance.SendPackage(0xa4, 0x02, data);
     }
 
-    public static void closeloop_control(int type, int port, int num1, int num2,int bigorsmalltype)
+    public static void closeloop_control(int type, int port, int amount, int speed,int bigorsmalltype)
     {
         // Mode 3 goes to closeloop_time. Modes 1 and 2 swap values before they are sent.
         if (type == 3) //bigorsmalltype 为1，大电机，默认大电机模式
         {
-            closeloop_time(num1, num2, port, bigorsmalltype);
+            closeloop_time(amount, speed, port, bigorsmalltype);
         }
         else
         {
             byte[] data = new byte[11];
-            num2 = num2 + 100;
+            speed = speed + 100;
 
             if (type == 1)
             {
@@ -179,24 +179,24 @@ public static class vjcExplainHelper
             if (port == 0)
             {
                 data[0] = 0x02;
-                closeloopdc0 = num2;
+                closeloopdc0 = speed;
             }
             else if (port == 1)
             {
                 data[0] = 0x03;
-                closeloopdc1 = num2;
+                closeloopdc1 = speed;
             }
             data[1] = (byte)bigorsmalltype;
             data[2] = (byte)type;
             data[3] = (byte)closeloopdc0;
-            // num1 is sent high byte first, so 500 gives 0x01 0xF4.
-            data[4] = (byte)(num1 >> 8 & 0xFF);
-            data[5] = (byte)(num1 & 0xFF);
+            // amount is sent high byte first, so 500 gives 0x01 0xF4.
+            data[4] = (byte)(amount >> 8 & 0xFF);
+            data[5] = (byte)(amount & 0xFF);
             data[6] = (byte)bigorsmalltype;
             data[7] = (byte)type;
             data[8] = (byte)closeloopdc1;
-            data[9] = (byte)(num1 >> 8 & 0xFF);
-            data[10] = (byte)(num1 & 0xFF);
+            data[9] = (byte)(amount >> 8 & 0xFF);
+            data[10] = (byte)(amount & 0xFF);
             SdkRobotManager.Instance.SendPackage(0xa4, 0x03, data);
         }
     }
