@@ -299,7 +299,7 @@ public class LuaBindingTests : TestEnv
     public void LanguageManagerLoadsTheFilesAndReadsATextInThePhonesLanguageFromLua()
     {
         // LanguageManager keeps what earlier loads gave it, so this run's Id is its own.
-        string id = "LuaEvent" + Guid.NewGuid().ToString("N");
+        string id = "LuaText" + Guid.NewGuid().ToString("N");
         foreach (string lang in new[] { "cn", "en", "tw" })
         {
             FileHelper.WriteAllText(PXResourcePath.InterpretPath(Global.Instance.LuaCodePath) + "MainGame/Language/" + lang + ".txt",
